@@ -106,7 +106,7 @@ public class iTween : MonoBehaviour
         if (elapsed < delay) return;
         if (!begun) { Begin(); begun = true; }
         float t = time <= 0f ? 1f : (elapsed - delay) / time;
-        if (loop == LoopType.none && t >= 1f)
+        if (loop == LoopType.none && t >= 1f - 1e-4f)
         {
             Apply(to);
             Halt();

@@ -17,7 +17,7 @@ namespace UnityEngine
         {
             public MonoBehaviour owner;
             public IEnumerator body;
-            public float resumeAt;
+            public double resumeAt;
             public int resumeFrame;
         }
 
@@ -25,7 +25,7 @@ namespace UnityEngine
         {
             public MonoBehaviour owner;
             public string method;
-            public float at;
+            public double at;
         }
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
@@ -40,6 +40,7 @@ namespace UnityEngine
         internal static int loadedScene, pendingScene = -1;
         static GameObject pressed;
         static float fixedTime;
+        internal static double clock;
         static int frame;
 
         /// <summary>Scene names by build index.</summary>
@@ -54,7 +55,7 @@ namespace UnityEngine
             keys.Clear(); PlayerPrefs.ints.Clear(); sceneBuilders.Clear();
             buildList = new string[0];
             pointer = Vector3.zero; pointerDown = pointerWasDown = false; pressed = null;
-            loadedScene = 0; pendingScene = -1; fixedTime = 0; frame = 0;
+            loadedScene = 0; pendingScene = -1; fixedTime = 0; frame = 0; clock = 0;
             Time.time = 0; Time.deltaTime = 0; Time.timeScale = 1f;
             AudioListener.volume = 1f; Cursor.visible = true; Screen.sleepTimeout = 0;
         }
@@ -103,10 +104,10 @@ namespace UnityEngine
             foreach (Behaviour b in Live()) if (b.started) Send(b, "Update");
 
             foreach (Routine r in routines.ToArray())
-                if (routines.Contains(r) && frame >= r.resumeFrame && Time.time >= r.resumeAt - 1e-5f) Step(r);
+                if (routines.Contains(r) && frame >= r.resumeFrame && clock >= r.resumeAt - 1e-6) Step(r);
 
             foreach (Invocation i in invokes.ToArray())
-                if (Time.time >= i.at - 1e-5f)
+                if (clock >= i.at - 1e-6)
                 {
                     invokes.Remove(i);
                     if (i.owner) Send(i.owner, i.method);
@@ -114,7 +115,8 @@ namespace UnityEngine
 
             EndOfFrame();
             pointerWasDown = pointerDown;
-            Time.time += Time.deltaTime;
+            clock += (double)frameLength * Time.timeScale;
+            Time.time = (float)clock;
         }
 
         static List<Behaviour> Live()
@@ -236,7 +238,7 @@ namespace UnityEngine
             if (!more) { routines.Remove(r); return; }
             WaitForSeconds wait = r.body.Current as WaitForSeconds;
             r.resumeFrame = frame + (wait == null ? 1 : 0);
-            r.resumeAt = Time.time + (wait == null ? 0f : wait.seconds);
+            r.resumeAt = clock + (wait == null ? 0f : wait.seconds);
         }
 
         internal static MethodInfo FindMethod(Type type, string name)

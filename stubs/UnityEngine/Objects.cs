@@ -223,7 +223,7 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time)
         {
-            EngineHost.invokes.Add(new EngineHost.Invocation { owner = this, method = methodName, at = Time.time + time });
+            EngineHost.invokes.Add(new EngineHost.Invocation { owner = this, method = methodName, at = EngineHost.clock + time });
         }
     }
 }
