@@ -80,6 +80,28 @@ public abstract class SceneTest
         return button;
     }
 
+    /// <summary>A draggable tool as a scene holds it: collider off until armed, and its drop box.</summary>
+    protected static GameObject Tool(string name, float x, float y, float gx, float lx, float gy, float ly, Vector3 pos, GameObject parent = null)
+    {
+        GameObject tool = Prop(name, x, y, parent);
+        tool.AddComponent<BoxCollider>().enabled = false;
+        dragValuesContainer values = tool.AddComponent<dragValuesContainer>();
+        values.Gx = gx; values.Lx = lx; values.Gy = gy; values.Ly = ly;
+        values.pos = pos;
+        values.oldPs = tool.transform.position;
+        values.newPs = V((gx + lx) / 2, (gy + ly) / 2);
+        return tool;
+    }
+
+    /// <summary>Drags the tool from where it is to the middle of its drop box.</summary>
+    protected static void Drop(string name, bool release = true)
+    {
+        dragValuesContainer values = GameObject.Find(name).GetComponent<dragValuesContainer>();
+        Drag(At(name), V((values.Gx + values.Lx) / 2, (values.Gy + values.Ly) / 2), 10, release);
+    }
+
+    protected static float Alpha(string name) { return Sprite(name).color.a; }
+
     protected static SpriteRenderer Sprite(string name) { return GameObject.Find(name).GetComponent<SpriteRenderer>(); }
 
     protected static Vector3 At(string name) { return GameObject.Find(name).transform.position; }
