@@ -455,7 +455,7 @@ public class Drag : MonoBehaviour
         if (transform.name == "ultrasoundMouse")
         {
             // The probe is held inside a fixed area: x between about -0.07 and 0.54, and y between
-            // -0.55 and -0.05. Any y above -0.05 is reset to -0.006. These clamps run every drag
+            // -0.55 and -0.05. Any y above -0.05 is reset to -0.06. These clamps run every drag
             // frame, before the target test, so the target test sees the clamped position.
             if (GameObject.Find("ultrasoundMouse").transform.position.x < -0.07f)
             {
@@ -468,7 +468,7 @@ public class Drag : MonoBehaviour
 
             if (GameObject.Find("ultrasoundMouse").transform.position.y > -0.05f)
             {
-                GameObject.Find("ultrasoundMouse").transform.position = new Vector3(GameObject.Find("ultrasoundMouse").transform.position.x, -0.006f, 0f);
+                GameObject.Find("ultrasoundMouse").transform.position = new Vector3(GameObject.Find("ultrasoundMouse").transform.position.x, -0.06f, 0f);
             }
 
             if (GameObject.Find("ultrasoundMouse").transform.position.y < -0.55f)
