@@ -320,9 +320,7 @@ public GameObject Next_Packet;
 			iTween.MoveTo(GameObject.Find("hand4"),iTween.Hash("x",-1.77f,"time",1f,"easetype",iTween.EaseType.linear,"looptype",iTween.LoopType.loop));
 		}
 		
-		// Checks "bandage", while the drag handler checks "bndge", so an object only ever matches
-		// one of the two.
-		if(this.gameObject.transform.name == "bandage"){
+		if(this.gameObject.transform.name == "bndge"){
 			GameObject.Find("hand4").GetComponent<SpriteRenderer>().enabled = true;
 			GameObject.Find("hand4").transform.position = new Vector2 (this.gameObject.transform.position.x,-0.35f);
 			iTween.MoveTo(GameObject.Find("hand4"),iTween.Hash("x",-1.77f,"time",1f,"easetype",iTween.EaseType.linear,"looptype",iTween.LoopType.loop));
