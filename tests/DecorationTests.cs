@@ -40,4 +40,19 @@ public class DecorationTests : SceneTest
         int reading = int.Parse(text.text.Substring(3));
         Assert.InRange(reading, 5, 9);
     }
+
+    [Fact]
+    public void TextCountdownStartsOverUntilTheWaitEnds()
+    {
+        GameObject label = new GameObject("bgText");
+        Text text = label.AddComponent<Text>();
+        Script<textEnable>(label, t => { t.startVal = 2; t.endVal = 1; t.i_wait = 1; t.value = "bp "; });
+        System.Collections.Generic.List<string> shown = new System.Collections.Generic.List<string>();
+        for (int i = 0; i < 45; i++)
+        {
+            Run(0.02f);
+            if (shown.Count == 0 || shown[shown.Count - 1] != text.text) shown.Add(text.text);
+        }
+        Assert.Equal(new[] { "bp 1", "bp 0", "bp 1" }, shown.GetRange(0, 3));
+    }
 }

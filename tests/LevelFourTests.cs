@@ -43,8 +43,6 @@ public class LevelFourTests : SceneTest
         });
     }
 
-    static bool Armed(string tool) { return GameObject.Find(tool).GetComponent<BoxCollider>().enabled; }
-
     [Fact]
     public void LevelFourPlaysFromTheCordToTheWand()
     {

@@ -81,8 +81,6 @@ public class LevelThreeTests : SceneTest
         });
     }
 
-    static bool Armed(string tool) { return GameObject.Find(tool).GetComponent<BoxCollider>().enabled; }
-
     static bool HintMoving()
     {
         Vector3 before = At("hand4");
@@ -125,6 +123,9 @@ public class LevelThreeTests : SceneTest
         Drop("cutter");
         Vector3 start = At("markerTool2");
         Drag(start, start + V(-0.5f, 0), 5, false);
+        EngineHost.Pointer(start.x + 0.5f, start.y, true);
+        EngineHost.Frame();
+        Assert.Equal(start.x - 0.5f, At("markerTool2").x, 3);
         Assert.Contains(Sprite("normal").sprite, AngryLips.Skip(1));
         Assert.True(Sprite("closeEyes").enabled);
         Assert.False(GameObject.Find("closeEyes").GetComponent<Eye_Blinking>().enabled);

@@ -39,4 +39,22 @@ public class MusicTests : SceneTest
         Assert.False(first);
         Assert.True(GameObject.Find("GamePlayM").GetComponent<AudioSource>().isPlaying);
     }
+
+    [Fact]
+    public void MusicSwitchedOffStartsNoMusic()
+    {
+        SoundInit.AudioBegin = false;
+        CCAppController.IsMusick = false;
+        CCAppController.music = false;
+        Load(1, () =>
+        {
+            MusicScene();
+            Script<MusicOn>(Prop("musicOn"));
+        });
+        Assert.Null(GameObject.Find("GamePlayM").GetComponent<AudioSource>());
+        Assert.False(GameObject.Find("musicOn").GetComponent<AudioSource>().isPlaying);
+        Assert.False(SoundInit.AudioBegin);
+        CCAppController.IsMusick = true;
+        CCAppController.music = true;
+    }
 }

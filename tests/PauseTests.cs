@@ -32,6 +32,8 @@ public class PauseTests : SceneTest
         Assert.Equal(x, At("tray1").x);
         Assert.Null(GameObject.Find("cordClampTool").GetComponent<Drag>());
 
+        Tap(5, 5);
+        Assert.Equal(0f, Time.timeScale);
         Tap("play");
         Assert.Equal(1f, Time.timeScale);
         Assert.Null(GameObject.Find("off"));

@@ -100,6 +100,8 @@ public abstract class SceneTest
         Drag(At(name), V((values.Gx + values.Lx) / 2, (values.Gy + values.Ly) / 2), 10, release);
     }
 
+    protected static bool Armed(string tool) { return GameObject.Find(tool).GetComponent<BoxCollider>().enabled; }
+
     protected static float Alpha(string name) { return Sprite(name).color.a; }
 
     protected static SpriteRenderer Sprite(string name) { return GameObject.Find(name).GetComponent<SpriteRenderer>(); }
