@@ -75,7 +75,7 @@ public class LevelTwoTests : SceneTest
         Assert.Null(GameObject.Find("object1"));
         Assert.Same(LipsClose, Sprite("normal").sprite);
         Run(1.2f);
-        Assert.Equal(V(0, -3), At("tool1") - V(At("tray1").x, 0));
+        Assert.Equal(Vector3.zero, GameObject.Find("tool1").transform.localPosition);
         Assert.Same(LipsOpen, Sprite("normal").sprite);
         Run(2.5f);
         Assert.Equal(10f, At("tray1").x, 3);
