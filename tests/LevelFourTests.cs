@@ -4,16 +4,6 @@ using Xunit;
 
 public class LevelFourTests : SceneTest
 {
-    static GameObject TrayTool(string name, GameObject tray, float x, float posX, string child = null)
-    {
-        float dropX = posX - 0.31f;
-        GameObject tool = Tool(name, x, 0, dropX - 0.5f, dropX + 0.5f, -0.5f, 0.5f, V(posX, 4), tray);
-        GameObject held = Prop(child ?? name + " held", child == null ? 0 : 0.8f, 0, tool);
-        if (child != null) Button(held, GameObject.Find("level_4"), "tubeBtn", 0, false).GetComponent<BoxCollider>().enabled = false;
-        held.SetActive(false);
-        return tool;
-    }
-
     static void LevelFour()
     {
         GameObject level = new GameObject("level_4");
@@ -28,7 +18,7 @@ public class LevelFourTests : SceneTest
         TrayTool("cordClampTool", trays[1], -1.5f, -1);
         TrayTool("cordClampTool1", trays[1], 0, 0);
         TrayTool("sissor", trays[1], 1.5f, 1);
-        TrayTool("tubeJEL", trays[2], -1, 0, "tubejeL");
+        HeldButton(TrayTool("tubeJEL", trays[2], -1, 0, "tubejeL"), level, "tubeBtn", 0);
         Tool("jelHAND", 1, 0, 1, 2, 0.5f, 1.5f, V(0, 0), trays[2]);
         TrayTool("kidBandage", trays[3], 0, 0);
         TrayTool("magic1kID", trays[4], 0, 1.8f);

@@ -9,15 +9,10 @@ public class LevelThreeTests : SceneTest
     static readonly Sprite[] AngryLips = Enumerable.Range(0, 4).Select(i => new Sprite()).ToArray();
     static readonly Sprite Lips = new Sprite(), Smile = new Sprite();
 
-    /// <summary>A tool in its tray, dropped at local pos (the tray sits at x -0.31, y -4 once in).</summary>
-    static GameObject TrayTool(string name, GameObject tray, float posX, string stroke = null, string child = null)
+    static GameObject StrokeTool(string name, GameObject tray, float posX, string stroke)
     {
-        float x = posX - 0.31f;
-        GameObject tool = Tool(name, 0, 0, x - 0.5f, x + 0.5f, -0.5f, 0.5f, V(posX, 4), tray);
-        GameObject held = Prop(stroke ?? child ?? name + " held", 0, child == null ? 0 : -1, tool);
-        if (stroke != null) Stroke(held);
-        if (child != null) Button(held, GameObject.Find("SurgeryScene"), "openTollPress", 1, false).GetComponent<BoxCollider>().enabled = false;
-        held.SetActive(false);
+        GameObject tool = TrayTool(name, tray, 0, posX, stroke);
+        Stroke(tool.transform.GetChild(0).gameObject);
         return tool;
     }
 
@@ -45,21 +40,21 @@ public class LevelThreeTests : SceneTest
         Button(Prop("back", -8, 6), scene, "goBack", 0);
         Prop("next", 8, 6);
         GameObject[] trays = Enumerable.Range(0, 11).Select(i => Prop("tray" + i, 10, -4)).ToArray();
-        TrayTool("cotonTol", trays[0], 0);
-        TrayTool("marker", trays[1], -1.5f, "markerTool");
-        TrayTool("cutter", trays[2], 1.5f, "markerTool2");
-        TrayTool("openTool", trays[3], 1.5f, null, "openToolBtn");
-        TrayTool("cutter1", trays[4], 1.5f, "markerTool1");
+        TrayTool("cotonTol", trays[0], 0, 0);
+        StrokeTool("marker", trays[1], -1.5f, "markerTool");
+        StrokeTool("cutter", trays[2], 1.5f, "markerTool2");
+        HeldButton(TrayTool("openTool", trays[3], 0, 1.5f, "openToolBtn"), scene, "openTollPress", 1);
+        StrokeTool("cutter1", trays[4], 1.5f, "markerTool1");
         GameObject slider1 = Prop("slider1", 0, 0, trays[5]), slider2 = Prop("slider2", 0, 0, trays[5]);
-        TrayTool("cutterside", slider1, 0.5f, "sideLayer1");
-        TrayTool("cutterside1", slider2, 0.5f, "sideLayer2");
+        StrokeTool("cutterside", slider1, 0.5f, "sideLayer1");
+        StrokeTool("cutterside1", slider2, 0.5f, "sideLayer2");
         slider2.SetActive(false);
-        TrayTool("cutter3", trays[6], 1.5f, "markerTool3");
-        TrayTool("cutterside3", trays[7], 0.5f, "sideLayer3");
-        GameObject stiches = TrayTool("stiches", trays[8], 1f);
+        StrokeTool("cutter3", trays[6], 1.5f, "markerTool3");
+        StrokeTool("cutterside3", trays[7], 0.5f, "sideLayer3");
+        GameObject stiches = TrayTool("stiches", trays[8], 0, 1f);
         Stroke(stiches);
-        TrayTool("spry", trays[9], 0);
-        TrayTool("bandage", trays[10], 1.5f, "bndge");
+        TrayTool("spry", trays[9], 0, 0);
+        StrokeTool("bandage", trays[10], 1.5f, "bndge");
 
         GameObject closeEyes = Prop("closeEyes");
         closeEyes.GetComponent<SpriteRenderer>().enabled = false;

@@ -93,6 +93,24 @@ public abstract class SceneTest
         return tool;
     }
 
+    /// <summary>
+    /// A tool at local x in a tray that comes in to x -0.31, y -4, dropped at local (posX, 4); child 0
+    /// is its held look, inactive.
+    /// </summary>
+    protected static GameObject TrayTool(string name, GameObject tray, float x, float posX, string child = null)
+    {
+        float dropX = posX - 0.31f;
+        GameObject tool = Tool(name, x, 0, dropX - 0.5f, dropX + 0.5f, -0.5f, 0.5f, V(posX, 4), tray);
+        Prop(child ?? name + " held", 0.8f, 0, tool).SetActive(false);
+        return tool;
+    }
+
+    /// <summary>Makes the tool's held look its button, off until the drop arms it.</summary>
+    protected static void HeldButton(GameObject tool, GameObject target, string message, int item)
+    {
+        Button(tool.transform.GetChild(0).gameObject, target, message, item, false).GetComponent<BoxCollider>().enabled = false;
+    }
+
     /// <summary>Drags the tool from where it is to the middle of its drop box.</summary>
     protected static void Drop(string name, bool release = true)
     {
