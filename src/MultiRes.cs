@@ -46,9 +46,8 @@ public class MultiRes : MonoBehaviour {
 	void Start () {
 	}
 	void Update () {
-		// GetKey stays true on every frame the key is held, so this branch repeats until the scene
-		// changes.
-		if (!CCAppController.chartBoostShow && !CCAppController.gameOver && Input.GetKey(KeyCode.Escape)) {
+		// GetKeyDown is true only on the frame the key goes down, so a held key acts once.
+		if (!CCAppController.chartBoostShow && !CCAppController.gameOver && Input.GetKeyDown(KeyCode.Escape)) {
 			if(current != 1){
 				off.SetActive (true);
 				// Pausing with timeScale 0 freezes timed waits and tweens until it is set back.

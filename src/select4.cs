@@ -16,14 +16,17 @@ public class select4 : MonoBehaviour {
 	public GameObject closeEyes;
 
 	/// <summary>
-	/// The syringe, plunger and medicine are reset before the loop starts, because the previous run
-	/// may have been stopped partway.
+	/// The syringe, plunger, medicine and face are reset before the loop starts, because the previous
+	/// run may have been stopped partway.
 	/// </summary>
 	void OnEnable(){
 
 			injuction.transform.position = new Vector3 (-1.07f,0.87f,0f);
 			push.transform.localPosition = new Vector3 (0f,-0.77f,0f);
 			medicen.transform.localScale = new Vector3 (1f,1f,1f);
+			lips.SetActive (true);
+			closeEyes.SetActive (true);
+			cry.SetActive (false);
 			iTween.RotateTo (injuction, iTween.Hash ("z", 0f, "time", 0.1f, "easetype", iTween.EaseType.linear));
 		StartCoroutine ("fill_injuction");
 

@@ -92,6 +92,7 @@ public class MenuTests : SceneTest
         builds = 0;
         EngineHost.Key(KeyCode.Escape, true);
         EngineHost.Frame();
+        EngineHost.Frame();
         EngineHost.Key(KeyCode.Escape, false);
         Assert.Equal(1, builds);
         Assert.True(CCAppController.chartBoostMainMenu);

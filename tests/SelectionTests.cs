@@ -104,6 +104,10 @@ public class SelectionTests : SceneTest
         Assert.Equal(1f, GameObject.Find("medicen").transform.localScale.x, 3);
         Run(3.1f);
         Assert.True(GameObject.Find("cry").activeSelf);
+        Tap("back button");
+        Tap("next button");
+        Assert.Null(GameObject.Find("cry"));
+        Assert.True(GameObject.Find("lips").activeSelf && GameObject.Find("closeEyes").activeSelf);
 
         for (int i = 0; i < 3; i++) Tap("back button");
         Assert.Equal(0f, At("scroll").x, 3);

@@ -33,7 +33,7 @@ namespace UnityEngine
         internal static readonly List<Object> destroyQueue = new List<Object>();
         internal static readonly List<Routine> routines = new List<Routine>();
         internal static readonly List<Invocation> invokes = new List<Invocation>();
-        internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
+        internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>(), keysWereDown = new HashSet<KeyCode>();
         static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
         internal static Vector3 pointer;
         internal static bool pointerDown, pointerWasDown;
@@ -52,7 +52,7 @@ namespace UnityEngine
         public static void Reset()
         {
             objects.Clear(); components.Clear(); destroyQueue.Clear(); routines.Clear(); invokes.Clear();
-            keys.Clear(); PlayerPrefs.ints.Clear(); sceneBuilders.Clear();
+            keys.Clear(); keysWereDown.Clear(); PlayerPrefs.ints.Clear(); sceneBuilders.Clear();
             buildList = new string[0];
             pointer = Vector3.zero; pointerDown = pointerWasDown = false; pressed = null;
             loadedScene = 0; pendingScene = -1; fixedTime = 0; frame = 0; clock = 0;
@@ -115,6 +115,7 @@ namespace UnityEngine
 
             EndOfFrame();
             pointerWasDown = pointerDown;
+            keysWereDown.Clear(); keysWereDown.UnionWith(keys);
             clock += (double)frameLength * Time.timeScale;
             Time.time = (float)clock;
         }

@@ -22,7 +22,7 @@ namespace UnityEngine
     {
         public static Vector3 mousePosition { get { return EngineHost.pointer; } }
         public static bool GetMouseButtonDown(int button) { return button == 0 && EngineHost.pointerDown && !EngineHost.pointerWasDown; }
-        public static bool GetKey(KeyCode key) { return EngineHost.keys.Contains(key); }
+        public static bool GetKeyDown(KeyCode key) { return EngineHost.keys.Contains(key) && !EngineHost.keysWereDown.Contains(key); }
     }
 
     public static class Screen
