@@ -5,11 +5,11 @@ public class Audio : MonoBehaviour
 	void Awake()
 	{
 		// Drops a leftover GamePlayM and clears AudioBegin so a SoundInit may start music again.
-		var PauseIntro = GameObject.Find ("GamePlayM"); 
-		if (PauseIntro)
+		var oldMusic = GameObject.Find ("GamePlayM"); 
+		if (oldMusic)
 		{
 			SoundInit.AudioBegin = false;
-			Destroy(PauseIntro);
+			Destroy(oldMusic);
 		}
 	}
 	// Use this for initialization
