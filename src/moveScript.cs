@@ -26,7 +26,6 @@ public class moveScript : MonoBehaviour {
 						b_jump = false;
 		} else {
 			iTween.MoveTo (gameObject, iTween.Hash ("position", pos , "time", time, "islocal", true, "easetype", iTween.EaseType.linear,"looptype",iTween.LoopType.loop));
-			iTween.MoveTo (gameObject, iTween.Hash ("position", pos , "time", time, "islocal", true, "easetype", iTween.EaseType.linear,"looptype",iTween.LoopType.loop));
 			if (b_fish) {
 				// The z rotation to zRt ping-pongs each second, on top of the looping move.
 				iTween.RotateTo (gameObject, iTween.Hash ("z",zRt, "time",1f, "Easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));
