@@ -11,8 +11,8 @@ public class MultiRes : MonoBehaviour {
 
 	
 	void Awake() {
-		// -1 stops the screen from dimming while the game is played.
-		Screen.sleepTimeout = -1;
+		// Stops the screen from dimming while the game is played.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		if (current == 1) {
 			
 			CCAppController. gameOver = false ;
