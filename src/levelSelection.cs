@@ -10,7 +10,7 @@ public class levelSelection : MonoBehaviour {
 	public GameObject scroll, mask;
 	public GameObject[] sele;
 	int count;
-	int a,b;
+	int sceneIndex,levelSceneOffset;
 	// Use this for initialization
     void Awake()
     {
@@ -42,8 +42,8 @@ public class levelSelection : MonoBehaviour {
         }
     }
 	void Start () {
-        b = 3;
-        a = 0;
+        levelSceneOffset = 3;
+        sceneIndex = 0;
 		count = 1;
 	}
 	
@@ -111,8 +111,8 @@ public class levelSelection : MonoBehaviour {
     IEnumerator selectLevel(int level)
     {
         MainPage.ClickSounds();
-        // The value of a is only logged.
-        a = level + b;
+        // The level's build index is only logged.
+        sceneIndex = level + levelSceneOffset;
         GameObject.Find("back button").GetComponent<tk2dButton>().enabled = false;
         GameObject.Find("next button").GetComponent<tk2dButton>().enabled = false;
         // All buttons are disabled so a second tap cannot start another load during the delay.
@@ -139,7 +139,7 @@ public class levelSelection : MonoBehaviour {
             else//*********** ADS *************//
             {
                 yield return new WaitForSeconds(.5f);
-                Debug.Log(a);
+                Debug.Log(sceneIndex);
                 DProjectManager.loadSceneNumber = "level_" + level;
                 SceneManager.LoadScene(8); 
             }
