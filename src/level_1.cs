@@ -4,11 +4,11 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using DG.Tweening;
 
-/// <summary>
-/// Set from the frame the wand animation starts until all five sprites finish their cross-fade;
-/// cleared in the same frame the fade ends, so the finish block runs only once.
-/// </summary>
 public class level_1 : MonoBehaviour {
+	/// <summary>
+	/// Set from the frame the wand animation starts until all five sprites finish their cross-fade;
+	/// cleared in the same frame the fade ends, so the finish block runs only once.
+	/// </summary>
 	bool b_change;
 	/// <summary>
 	/// Set by steamerBtnPressed and cleared in the same frame "steamPart" is deactivated, so the
@@ -33,7 +33,6 @@ public class level_1 : MonoBehaviour {
 					{"looptype",iTween.LoopType.loop}
 				});
 	}
-	// Update is called once per frame
 	public Vector3[] tubePos;
 	/// <summary>
 	/// Indexed as tubeHandPos[itm + 1] alongside tubePos, so both arrays need an entry for every
@@ -42,6 +41,7 @@ public class level_1 : MonoBehaviour {
 	public Vector3[] tubeHandPos;
 	public GameObject ambulanceWork;
 	public	ParticleSystem changePart1,changePart2,changePart3,changePart4,changePart5;
+	// Update is called once per frame
 	void Update () {
 
 		// Alpha moves by 0.005 per frame, so a full fade from 1 to 0 takes 200 frames, about 3.3
@@ -150,8 +150,8 @@ public class level_1 : MonoBehaviour {
 			yield return new WaitForSeconds (1f);
 			GameObject.Find ("clickhere").GetComponent<AudioSource> ().Play ();
 			GameObject.Find ("hand1").GetComponent<SpriteRenderer>().enabled=true;
-			// The Vector2 cast sets z to 0.
-			GameObject.Find ("hand1").transform.position =(Vector2) new Vector2(-0.64f,3.58f);
+			// A Vector2 sets z to 0.
+			GameObject.Find ("hand1").transform.position = new Vector2(-0.64f,3.58f);
 			yield break;
 		}
 
@@ -259,7 +259,7 @@ public class level_1 : MonoBehaviour {
 		yield return new WaitForSeconds (.3f);
 		GameObject.Find ("clickhere").GetComponent<AudioSource> ().Play ();
 		GameObject.Find ("steamer button").GetComponent<tk2dButton> ().enabled = true;
-		GameObject.Find ("hand1").transform.position =(Vector2) new Vector2(1.96f,1.75f);
+		GameObject.Find ("hand1").transform.position = new Vector2(1.96f,1.75f);
 		GameObject.Find ("hand1").GetComponent<SpriteRenderer>().enabled=true;
 
 
@@ -340,10 +340,10 @@ public class level_1 : MonoBehaviour {
 		MainPage.CompleteParticles ();
 		MainPage.ClickSounds();
 		GameObject.Find ("tubesnd").GetComponent<AudioSource> ().Play ();
-		// a is the index of the next gel position, used for both tubePos and tubeHandPos.
-		int a = itm + 1;
+		// The next gel position, used for both tubePos and tubeHandPos.
+		int nextGel = itm + 1;
 		GameObject.Find ("hand1").GetComponent<SpriteRenderer>().enabled=false;
-		Debug.Log (a);
+		Debug.Log (nextGel);
 		GameObject.Find ("tube").GetComponent<tk2dButton> ().enabled = false; 
 		yield return new WaitForSeconds (.5f);
 			iTween.ScaleTo (GameObject.Find ("gel" + itm), iTween.Hash (
@@ -357,7 +357,7 @@ public class level_1 : MonoBehaviour {
 		if (itm < 3) {
 			iTween.MoveTo (GameObject.Find ("tube"), iTween.Hash (
 				new object[] {
-					"position",tubePos[a],
+					"position",tubePos[nextGel],
 					"islocal",true,
 					"time", 0.5f,
 					"easetype", iTween.EaseType.easeInOutBack
@@ -369,7 +369,7 @@ public class level_1 : MonoBehaviour {
 			yield return new WaitForSeconds (.1f);
 			GameObject.Find ("clickhere").GetComponent<AudioSource> ().Play ();
 			GameObject.Find ("tube").GetComponent<tk2dButton> ().enabled = true; 
-			GameObject.Find ("hand1").transform.position =tubeHandPos[a];
+			GameObject.Find ("hand1").transform.position =tubeHandPos[nextGel];
 			GameObject.Find ("hand1").GetComponent<SpriteRenderer>().enabled=true;
 		}
 		else
@@ -421,7 +421,7 @@ public class level_1 : MonoBehaviour {
 		yield return new WaitForSeconds (.5f);
 		GameObject.Find ("clickhere").GetComponent<AudioSource> ().Play ();
 		GameObject.Find ("grid button5").GetComponent<tk2dButton> ().enabled = true;
-		GameObject.Find ("hand1").transform.position =(Vector2) new Vector2(-1.6f,-3.06f);
+		GameObject.Find ("hand1").transform.position = new Vector2(-1.6f,-3.06f);
 		GameObject.Find ("hand1").GetComponent<SpriteRenderer>().enabled=true;
 	}
 	/// <summary>
