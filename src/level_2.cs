@@ -64,7 +64,7 @@ public class level_2 : MonoBehaviour
 
 	IEnumerator tool1working()
 	{
-		objects[i_tool].gameObject.SetActive(true);
+		objects[i_tool].SetActive(true);
 		tools[i_tool].GetComponent<SpriteRenderer>().enabled = false;
 		tools[i_tool].transform.GetChild(0).gameObject.SetActive(true);
 		// Step 2 does not finish on a timer; it waits for the tk2dButton on the tool's grandchild,
@@ -74,7 +74,7 @@ public class level_2 : MonoBehaviour
 			GameObject.Find("hand1").GetComponent<SpriteRenderer>().enabled = true;
 			GameObject.Find("hand1").transform.position = new Vector3(1.49f, -0.63f);
 			GameObject.Find("clickhere").GetComponent<AudioSource>().Play();
-			tools[2].transform.GetChild(0).transform.GetChild(0).gameObject.GetComponent<tk2dButton>().enabled = true;
+			tools[2].transform.GetChild(0).GetChild(0).gameObject.GetComponent<tk2dButton>().enabled = true;
 		}
 		else if (i_tool == 3)
 		{
@@ -106,15 +106,15 @@ public class level_2 : MonoBehaviour
 		GameObject.Find("bgText").GetComponent<textEnable>().enabled = true;
 		GameObject.Find("bgText1").GetComponent<textEnable>().enabled = true;
 
-		tools[2].transform.GetChild(0).transform.GetChild(0).gameObject.GetComponent<tk2dButton>().enabled = false;
-		tools[2].transform.GetChild(0).transform.GetChild(0).gameObject.GetComponent<Animator>().enabled = true;
+		tools[2].transform.GetChild(0).GetChild(0).gameObject.GetComponent<tk2dButton>().enabled = false;
+		tools[2].transform.GetChild(0).GetChild(0).gameObject.GetComponent<Animator>().enabled = true;
 
 		// The wait uses waitTime[i_tool], so i_tool must still be 2 here for the check to last its
 		// own time.
 		yield return new WaitForSeconds(waitTime[i_tool]);
 		// The Animator is turned off after the wait so the button animation plays only while the
 		// check is running.
-		tools[2].transform.GetChild(0).transform.GetChild(0).gameObject.GetComponent<Animator>().enabled = false;
+		tools[2].transform.GetChild(0).GetChild(0).gameObject.GetComponent<Animator>().enabled = false;
 		yield return new WaitForSeconds(0.2f);
 		StartCoroutine("unlockItems");
 	}
