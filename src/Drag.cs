@@ -511,7 +511,7 @@ public class Drag : MonoBehaviour
                                     // The child is moved under the ultrasound machine before the
                                     // probe itself is tweened away, so the child leaves with the
                                     // machine instead of with the probe.
-                                    this.gameObject.transform.GetChild(0).gameObject.transform.parent = GameObject.Find("ultrasound machine").transform;
+                                    this.gameObject.transform.GetChild(0).parent = GameObject.Find("ultrasound machine").transform;
                                     // The probe and the machine slide off in opposite directions,
                                     // to x = 10 and x = -10. Both use the same 1 s delay and 1 s
                                     // duration, so they leave together.

@@ -145,7 +145,7 @@ public GameObject Next_Packet;
 				this.gameObject.transform.localPosition = pos;
 				// The first child is reparented to "body" before the tool snaps back, so the layer
 				// it carries stays on the patient.
-				transform.GetChild(0).gameObject.transform.parent = GameObject.Find("body").transform;
+				transform.GetChild(0).parent = GameObject.Find("body").transform;
 				GameObject.Find ("SurgeryScene").GetComponent<SurgeryScene>().StartCoroutine("sideTool1");
 				GameObject.Find ("SurgeryScene").GetComponent<SurgeryScene>().changeLips2normal();
 				GameObject.Find("hand4").GetComponent<SpriteRenderer>().enabled = false;
@@ -165,7 +165,7 @@ public GameObject Next_Packet;
 				Destroy(this.gameObject.GetComponent<Marker_Script_f>());
 				Marker_icon.transform.localPosition = pos1;
 				this.gameObject.transform.localPosition = pos;
-				transform.GetChild(0).gameObject.transform.parent = GameObject.Find("body").transform;
+				transform.GetChild(0).parent = GameObject.Find("body").transform;
 				GameObject.Find ("SurgeryScene").GetComponent<SurgeryScene>().StartCoroutine("sideTool2");
 				GameObject.Find ("SurgeryScene").GetComponent<SurgeryScene>().changeLips2normal();
 				GameObject.Find("hand4").GetComponent<SpriteRenderer>().enabled = false;
@@ -205,7 +205,7 @@ public GameObject Next_Packet;
 				Destroy(this.gameObject.GetComponent<Marker_Script_f>());
 				Marker_icon.transform.localPosition = pos1;
 				this.gameObject.transform.localPosition = pos;
-				transform.GetChild(0).gameObject.transform.parent = GameObject.Find("body").transform;
+				transform.GetChild(0).parent = GameObject.Find("body").transform;
 				GameObject.Find("hand4").GetComponent<SpriteRenderer>().enabled = false;
 				GameObject.Find ("SurgeryScene").GetComponent<SurgeryScene>().changeLips2normal();
 				GameObject.Find ("SurgeryScene").GetComponent<SurgeryScene>().StartCoroutine("sideTool3");
