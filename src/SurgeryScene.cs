@@ -6,13 +6,13 @@ using System;
 
 public class SurgeryScene : MonoBehaviour
 {
-    public static bool b_start_Marker;
-    public static bool b_start_Cuter;
     /// <summary>
     /// Static so other scripts can start the fade without holding a reference to this scene. Start
     /// resets both flags, because static values survive a scene reload and a stale true would start
     /// the fade as soon as the scene loads.
     /// </summary>
+    public static bool b_start_Marker;
+    public static bool b_start_Cuter;
     float timee=0f;
     public GameObject cut,cutFil,markerLine,cutWork;
     public Sprite[] cutSprites;
