@@ -12,7 +12,7 @@ public class MainPage : MonoBehaviour {
     public Sprite musicOn;
     public Sprite musicOff;
     public GameObject adsfree;
-    public static AudioClip audio, audio1, audio2,audio3;
+    public static AudioClip appreciationClip, clickClip, effectClip,moveClip;
 
     void Awake()
     {
@@ -86,8 +86,8 @@ public class MainPage : MonoBehaviour {
     {
         // Random.Range with ints excludes the maximum, so clips 1 to 32 are picked.
         int a = Random.Range(1, 33);
-        audio = Resources.Load("Sound/" + a, typeof(AudioClip)) as AudioClip;
-        GameObject.Find("AppSnd").GetComponent<AudioSource>().clip = audio;
+        appreciationClip = Resources.Load("Sound/" + a, typeof(AudioClip)) as AudioClip;
+        GameObject.Find("AppSnd").GetComponent<AudioSource>().clip = appreciationClip;
         GameObject.Find("AppSnd").GetComponent<AudioSource>().Play();
     }
 
@@ -96,23 +96,23 @@ public class MainPage : MonoBehaviour {
     {
         // Picks click_1 to click_9.
         int a = Random.Range(1, 10);
-        audio1 = Resources.Load("Sound/click_" + a, typeof(AudioClip)) as AudioClip;
-        GameObject.Find("Sndclick").GetComponent<AudioSource>().clip = audio1;
+        clickClip = Resources.Load("Sound/click_" + a, typeof(AudioClip)) as AudioClip;
+        GameObject.Find("Sndclick").GetComponent<AudioSource>().clip = clickClip;
         GameObject.Find("Sndclick").GetComponent<AudioSource>().Play();
     }
     public static void effectSounds()
     {
         int a = Random.Range(1, 7);
-        audio2 = Resources.Load("Sound/effect" + a, typeof(AudioClip)) as AudioClip;
-        GameObject.Find("effclick").GetComponent<AudioSource>().clip = audio2;
+        effectClip = Resources.Load("Sound/effect" + a, typeof(AudioClip)) as AudioClip;
+        GameObject.Find("effclick").GetComponent<AudioSource>().clip = effectClip;
         GameObject.Find("effclick").GetComponent<AudioSource>().Play();
     }
     //***************** PLAY MOVE INSTRUMENT AUDIO ******************//
     public static void moveSounds()
     {
         int a = Random.Range(1, 7);
-        audio3 = Resources.Load("Sound/move" + a, typeof(AudioClip)) as AudioClip;
-        GameObject.Find("moveclick").GetComponent<AudioSource>().clip = audio3;
+        moveClip = Resources.Load("Sound/move" + a, typeof(AudioClip)) as AudioClip;
+        GameObject.Find("moveclick").GetComponent<AudioSource>().clip = moveClip;
         GameObject.Find("moveclick").GetComponent<AudioSource>().Play();
     }
     //***************** ENABEL APPLAUSE PARTICLE ON COMPLETE CURRENT WORK ******************//
