@@ -1223,11 +1223,6 @@ public class Drag : MonoBehaviour
                             GameObject.Find("hand3").GetComponent<SpriteRenderer>().enabled = false;
                             Destroy(this.gameObject.GetComponent<Drag>());
                             this.gameObject.transform.localPosition = pos;
-                            // These three hints were already hidden a few lines earlier; repeating
-                            // it has no further effect.
-                            GameObject.Find("hand1").GetComponent<SpriteRenderer>().enabled = false;
-                            GameObject.Find("hand2").GetComponent<SpriteRenderer>().enabled = false;
-                            GameObject.Find("hand3").GetComponent<SpriteRenderer>().enabled = false;
                             GameObject.Find("level_4").GetComponent<level_4>().StartCoroutine("changeMermaidsIntoHuman");
                         }
                     }
